@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public class Marine_Troop_gunWalk : MonoBehaviour {
+}
