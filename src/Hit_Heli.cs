@@ -25,6 +25,7 @@ public class Hit_Heli : AS_BulletHiter {
 			}
 			if(heli_HP<=0)
 			{
+				deathSound();
 				Instantiate(heli_destroyEffect,this.transform.position,this.transform.rotation);
 				Instantiate(heli_blastEffect,this.transform.position,this.transform.rotation);
                 FPSInputController.score++;

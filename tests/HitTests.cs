@@ -73,7 +73,7 @@ public class HitTests
 			Scene.Shoot(heli);
 		Time.Advance(3f);
 		Assert.Equal(2, FPSInputController.score);
-		Assert.Equal(0, Count("sound EnemyDeath"));
+		Assert.Equal(0, Count("sound EnemyDeath") + Count("sound HeliDestroy"));
 	}
 
 	[Fact]
@@ -99,9 +99,9 @@ public class HitTests
 		Scene.Shoot(heli);
 		Assert.True(heli.heliSmoke_Effect.activeSelf);
 		Scene.Shoot(heli);
-		Assert.Equal(0, Count("spawned Heli") + FPSInputController.score);
+		Assert.Equal(0, Count("sound HeliDestroy") + Count("spawned Heli") + FPSInputController.score);
 		Scene.Shoot(heli);
-		Assert.Contains("spawned HeliDestroyEffect(Clone) at (0.0, 0.0, 0.0)\nspawned HeliBlastEffect(Clone)", shown.ToString());
+		Assert.Contains("sound HeliDestroy from HeliCopter\nspawned HeliDestroyEffect(Clone) at (0.0, 0.0, 0.0)\nspawned HeliBlastEffect(Clone)", shown.ToString());
 		Assert.Equal(1, FPSInputController.score);
 		Assert.False(heli.gameObject.activeSelf);
 		Time.Advance(0.1f);
