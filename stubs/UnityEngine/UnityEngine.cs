@@ -104,7 +104,7 @@ namespace UnityEngine
 	{
 		static readonly List<(float due, IEnumerator routine)> waiting = new List<(float, IEnumerator)>();
 
-		public static float time { get; private set; }
+		static float time;
 
 		// Runs a routine to its next yield, and keeps it to be resumed when its wait is over.
 		internal static void Resume(IEnumerator routine)
