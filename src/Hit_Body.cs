@@ -9,9 +9,8 @@ using System.Collections;
 public class Hit_Body : AS_BulletHiter {
 public AudioClip enemyDeathSound;
 /// <summary>
-/// The first RunM or ParaM kill through this component sets this flag, and nothing in this class
-/// clears it. After that, every branch that tests it is skipped, so that soldier cannot start a
-/// second Kill.
+/// The first kill through this component sets this flag, and nothing in this class clears it. After
+/// that, every branch is skipped, so that soldier cannot start a second Kill.
 /// </summary>
 private bool isDestory;
 
@@ -264,103 +263,115 @@ public override void OnHit (RaycastHit hit, AS_Bullet bullet)
 	    StartCoroutine("Kill",hit.collider.gameObject);
     }
     // Names without "(Clone)" match soldiers placed directly in the scene rather than spawned.
-    // From here on, branches neither test nor set isDestory, so they run on every hit to that
-    // soldier.
-    if(hit.collider.gameObject.name == "Marine_Troop_gun" )
+    if(hit.collider.gameObject.name == "Marine_Troop_gun" && isDestory == false )
     {
+        isDestory = true;
         deathSound();
         hit.collider.gameObject.GetComponent<Marine_Troop_gun>().enabled=false;
 		hit.collider.gameObject.animation.Play ("MG_Die_on_belt");
 	    StartCoroutine("Kill",hit.collider.gameObject);
     }
-    if(hit.collider.gameObject.name == "Marine_Troop_rifle" )
+    if(hit.collider.gameObject.name == "Marine_Troop_rifle" && isDestory == false )
     {
+        isDestory = true;
         deathSound();
         hit.collider.gameObject.GetComponent<Marine_Troop_rifle>().enabled=false;
 		hit.collider.gameObject.animation [ "Daying_on_back" ].speed = 0.5f;
 		hit.collider.gameObject.animation.Play ("Daying_on_back");
 	    StartCoroutine("Kill",hit.collider.gameObject);
     }
-    if(hit.collider.gameObject.name == "Marine_gunWalk_M2(Clone)")
+    if(hit.collider.gameObject.name == "Marine_gunWalk_M2(Clone)" && isDestory == false )
     {
+        isDestory = true;
         deathSound();
         hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 		hit.collider.gameObject.animation.Play ("MG_Die_on_belt");
 	    StartCoroutine("Kill",hit.collider.gameObject);
     }
-    if(hit.collider.gameObject.name == "Marine_gunWalk_M3_1(Clone)")
+    if(hit.collider.gameObject.name == "Marine_gunWalk_M3_1(Clone)" && isDestory == false )
     {
+        isDestory = true;
         deathSound();
         hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 		hit.collider.gameObject.animation.Play ("MG_Die_on_belt");
 	    StartCoroutine("Kill",hit.collider.gameObject);
     }
-    if(hit.collider.gameObject.name == "Marine_gunWalk_M3_2(Clone)")
+    if(hit.collider.gameObject.name == "Marine_gunWalk_M3_2(Clone)" && isDestory == false )
     {
+        isDestory = true;
         deathSound();
         hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 		hit.collider.gameObject.animation.Play ("MG_Die_on_belt");
 	    StartCoroutine("Kill",hit.collider.gameObject);
     }
-    if(hit.collider.gameObject.name == "Marine_Troop_gun(Clone)")
+    if(hit.collider.gameObject.name == "Marine_Troop_gun(Clone)" && isDestory == false )
     {
+        isDestory = true;
         deathSound();
         hit.collider.gameObject.GetComponent<Marine_Troop_gun>().enabled=false;
 		hit.collider.gameObject.animation.Play ("MG_Die_on_belt");
 	    StartCoroutine("Kill",hit.collider.gameObject);
     }
-    if(hit.collider.gameObject.name == "Marine_gunWalk_M3_3(Clone)")
+    if(hit.collider.gameObject.name == "Marine_gunWalk_M3_3(Clone)" && isDestory == false )
     {
+        isDestory = true;
         deathSound();
         hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 		hit.collider.gameObject.animation.Play ("MG_Die_on_belt");
 	    StartCoroutine("Kill",hit.collider.gameObject);
     }
-    if(hit.collider.gameObject.name == "Marine_gunWalk_M3_4(Clone)")
+    if(hit.collider.gameObject.name == "Marine_gunWalk_M3_4(Clone)" && isDestory == false )
     {
+        isDestory = true;
         deathSound();
         hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 		hit.collider.gameObject.animation.Play ("MG_Die_on_belt");
 	    StartCoroutine("Kill",hit.collider.gameObject);
     }
-    if(hit.collider.gameObject.name == "Marine_gunWalk_M4_1(Clone)")
+    if(hit.collider.gameObject.name == "Marine_gunWalk_M4_1(Clone)" && isDestory == false )
     {
+        isDestory = true;
         deathSound();
         hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 		hit.collider.gameObject.animation.Play ("MG_Die_on_belt");
 	    StartCoroutine("Kill",hit.collider.gameObject);
     }
-    if(hit.collider.gameObject.name == "Marine_gunWalk_M4_2(Clone)")
+    if(hit.collider.gameObject.name == "Marine_gunWalk_M4_2(Clone)" && isDestory == false )
     {
+        isDestory = true;
         deathSound();
         hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 		hit.collider.gameObject.animation.Play ("MG_Die_on_belt");
 	    StartCoroutine("Kill",hit.collider.gameObject);
     }
-    if(hit.collider.gameObject.name == "Marine_gunWalk_M4_3(Clone)")
+    if(hit.collider.gameObject.name == "Marine_gunWalk_M4_3(Clone)" && isDestory == false )
     {
+        isDestory = true;
         deathSound();
         hit.collider.gameObject.GetComponent<Marine_Troop_gunWalk>().enabled=false;
 		hit.collider.gameObject.animation.Play ("MG_Die_on_belt");
 	    StartCoroutine("Kill",hit.collider.gameObject);
     }
-    if(hit.collider.gameObject.name == "Marine_Troop_gun_look(Clone)" )
+    if(hit.collider.gameObject.name == "Marine_Troop_gun_look(Clone)" && isDestory == false )
     {
+        isDestory = true;
         deathSound();
         hit.collider.gameObject.GetComponent<Marine_Troop_gun>().enabled=false;
 		hit.collider.gameObject.animation.Play ("MG_Die_on_belt");
 	    StartCoroutine("Kill",hit.collider.gameObject);
     }
-    if(hit.collider.gameObject.name == "Marine_Troop_rifle(Clone)" )
+    if(hit.collider.gameObject.name == "Marine_Troop_rifle(Clone)" && isDestory == false )
     {
+        isDestory = true;
         deathSound();
         hit.collider.gameObject.GetComponent<Marine_Troop_rifle>().enabled=false;
 		hit.collider.gameObject.animation [ "Daying_on_back" ].speed = 0.5f;
 		hit.collider.gameObject.animation.Play ("Daying_on_back");
 	    StartCoroutine("Kill",hit.collider.gameObject);
     }
-    if(hit.collider.gameObject.name == "Marine_Troop_Climb(Clone)" )
+    if(hit.collider.gameObject.name == "Marine_Troop_Climb(Clone)" && isDestory == false )
     {
+        isDestory = true;
         deathSound();
 		hit.collider.gameObject.GetComponent<Marine_Troop_Climb>().enabled=false;
 		hit.collider.gameObject.animation [ "Daying_on_back" ].speed = 0.5f;
@@ -370,8 +381,9 @@ public override void OnHit (RaycastHit hit, AS_Bullet bullet)
     // This branch uses "Daying_on_belt", not "MG_Die_on_belt". The model's Animation must hold a
     // clip by that name, because indexing a missing name returns null and setting speed then
     // throws.
-    if(hit.collider.gameObject.name == "Marine_Troop_Run" )
+    if(hit.collider.gameObject.name == "Marine_Troop_Run" && isDestory == false )
     {
+        isDestory = true;
         deathSound();
 		hit.collider.gameObject.GetComponent<NavMeshAgent>().enabled=false;
 		hit.collider.gameObject.GetComponent<EnemyRunAndStop>().enabled=false;

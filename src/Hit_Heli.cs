@@ -9,6 +9,12 @@ public class Hit_Heli : AS_BulletHiter {
 	public AudioClip heli_Destroy_Sound;
 	public int heli_HP=100;
 	public int heli_damage=20;
+	int heli_fullHP;
+
+	void Awake()
+	{
+		heli_fullHP=heli_HP;
+	}
 
 	public override void OnHit (RaycastHit hit, AS_Bullet bullet)
 	{
@@ -16,7 +22,7 @@ public class Hit_Heli : AS_BulletHiter {
 		{
 			// heli_HP belongs to this component, so every hit routed here draws on one pool. With
 			// the defaults of 100 HP and 20 per hit, smoke appears on the third hit (HP 40) and
-			// the fifth hit (HP 0) triggers the blast.
+			// the fifth hit (HP 0) triggers the blast. The HP is full again once the helicopter is shown.
 			heli_HP=heli_HP-heli_damage;
 			Debug.Log("CapichiNo :" +heli_HP);
 			if(heli_HP<=40)
@@ -29,7 +35,8 @@ public class Hit_Heli : AS_BulletHiter {
 				Instantiate(heli_destroyEffect,this.transform.position,this.transform.rotation);
 				Instantiate(heli_blastEffect,this.transform.position,this.transform.rotation);
                 FPSInputController.score++;
-				StartCoroutine(waitForReInstantiate(hit.collider.gameObject));
+				// Runs on an object of its own, as hiding the helicopter stops the coroutines on it.
+				new GameObject("HeliRespawn").AddComponent<AS_BulletHiter>().StartCoroutine(waitForReInstantiate(hit.collider.gameObject));
 			}
 		}
 		AddAudio (hit.point);
@@ -51,6 +58,7 @@ public class Hit_Heli : AS_BulletHiter {
 		heli.SetActive(false);
 		yield return new WaitForSeconds(0.1f);
 		heli.SetActive(true);
+		heli_HP=heli_fullHP;
 		Debug.Log("After");
 	}
 }

@@ -51,6 +51,7 @@ public class HitTests
 		Assert.True(para.gameObject.animation.IsPlaying("Daying_on_back"));
 		var troop = Scene.Build("body", "Marine_Troop_Run");
 		Scene.Shoot(troop);
+		Scene.Shoot(troop);
 		Assert.False(troop.GetComponent<NavMeshAgent>().enabled);
 		Assert.False(troop.GetComponent<EnemyRunAndStop>().enabled);
 		Assert.True(troop.gameObject.animation.IsPlaying("Daying_on_belt"));
@@ -106,6 +107,8 @@ public class HitTests
 		Assert.False(heli.gameObject.activeSelf);
 		Time.Advance(0.1f);
 		Assert.True(heli.gameObject.activeSelf);
+		Scene.Shoot(heli);
+		Assert.Equal(1, FPSInputController.score);
 	}
 
 	[Fact]

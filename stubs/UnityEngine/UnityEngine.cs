@@ -58,12 +58,15 @@ namespace UnityEngine
 		{
 			var component = new T { gameObject = this };
 			components.Add(component);
+			typeof(T).GetMethod("Awake", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(component, null);
 			return component;
 		}
 
 		public void SetActive(bool value)
 		{
 			activeSelf = value;
+			if (!value)
+				Time.Stop(this);
 			Debug.Log((value ? "shown " : "hidden ") + name);
 		}
 	}
@@ -84,7 +87,7 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public void StartCoroutine(IEnumerator routine) => Time.Resume(routine);
+		public void StartCoroutine(IEnumerator routine) => Time.Resume(this, routine);
 
 		public void StartCoroutine(string methodName, object value)
 		{
@@ -102,16 +105,20 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		static readonly List<(float due, IEnumerator routine)> waiting = new List<(float, IEnumerator)>();
+		static readonly List<(float due, MonoBehaviour owner, IEnumerator routine)> waiting = new List<(float, MonoBehaviour, IEnumerator)>();
 
 		static float time;
 
-		// Runs a routine to its next yield, and keeps it to be resumed when its wait is over.
-		internal static void Resume(IEnumerator routine)
+		// Runs a routine to its next yield, and keeps it to be resumed when its wait is over, unless its
+		// owner's object was hidden meanwhile.
+		internal static void Resume(MonoBehaviour owner, IEnumerator routine)
 		{
-			if (routine.MoveNext())
-				waiting.Add((time + (routine.Current is WaitForSeconds wait ? wait.seconds : 0), routine));
+			if (routine.MoveNext() && owner.gameObject.activeSelf)
+				waiting.Add((time + (routine.Current is WaitForSeconds wait ? wait.seconds : 0), owner, routine));
 		}
+
+		// Hiding an object stops the coroutines of its scripts.
+		internal static void Stop(GameObject gameObject) => waiting.RemoveAll(entry => entry.owner.gameObject == gameObject);
 
 		// The stand-in's own call, in place of the engine's frames: moves the clock on by seconds and
 		// resumes, in order, every routine that falls due meanwhile.
@@ -126,10 +133,10 @@ namespace UnityEngine
 						next = i;
 				if (waiting[next].due > end)
 					break;
-				var (due, routine) = waiting[next];
+				var (due, owner, routine) = waiting[next];
 				waiting.RemoveAt(next);
 				time = due;
-				Resume(routine);
+				Resume(owner, routine);
 			}
 			time = end;
 		}
