@@ -414,11 +414,11 @@ void deathSound()
 /// Waits three seconds so the death animation can play before removal. The score rises only if the
 /// wait completes.
 /// </summary>
-IEnumerator Kill(GameObject name)
+IEnumerator Kill(GameObject enemy)
 {
 	yield return new WaitForSeconds(3f);
     // The score is a static field, shared by every hit handler that scores.
     FPSInputController.score++;
-    Destroy(name);
+    Destroy(enemy);
 }
 }
